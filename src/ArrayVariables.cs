@@ -120,10 +120,9 @@ namespace ArrayVariables
                         var_LastName_1,
                         var_Age_2,
                         var_NameAge_3}};
-            System.Collections.ObjectModel.Collection<global::System.Activities.Activity> activities_0 = sequence_1.Activities;
             // The dialog's answer is written to FirstName through the Result reference. Label is
             // the prompt text and Title is the window caption.
-            activities_0.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
+            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
                 Options = null, 
                 DisplayName = "Input dialog", 
                 Label = new global::System.Activities.InArgument<string> {
@@ -146,8 +145,7 @@ namespace ArrayVariables
                         DisplayName = "VisualBasicReference<String>"}}, 
                 IsPassword = false, 
                 OptionsString = null}, "InputDialog_1"));
-            global::System.Collections.ObjectModel.Collection<global::System.Activities.Activity> activities_1 = sequence_1.Activities;
-            activities_1.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
+            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
                 Options = null, 
                 DisplayName = "Input dialog", 
                 Label = new global::System.Activities.InArgument<string> {
@@ -170,8 +168,7 @@ namespace ArrayVariables
                         DisplayName = "VisualBasicReference<String>"}}, 
                 IsPassword = false, 
                 OptionsString = null}, "InputDialog_2"));
-            global::System.Collections.ObjectModel.Collection<global::System.Activities.Activity> activities_2 = sequence_1.Activities;
-            activities_2.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
+            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
                 Options = null, 
                 DisplayName = "Input dialog", 
                 Label = new global::System.Activities.InArgument<string> {
@@ -194,11 +191,10 @@ namespace ArrayVariables
                         DisplayName = "VisualBasicReference<String>"}}, 
                 IsPassword = false, 
                 OptionsString = null}, "InputDialog_3"));
-            global::System.Collections.ObjectModel.Collection<global::System.Activities.Activity> activities_4 = sequence_1.Activities;
             // Builds the array with a VisualBasic array literal in the fixed order first name,
             // last name, age. It runs after all three dialogs, so it captures their answers.
             // Reordering the elements changes the written line.
-            activities_4.Add((global::System.Activities.Activity)Init(new global::System.Activities.Statements.Assign {
+            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::System.Activities.Statements.Assign {
                 To = new global::System.Activities.OutArgument<string[]> {
                     EvaluationOrder = -1, 
                     Expression = new global::Microsoft.VisualBasic.Activities.VisualBasicReference<string[]> {
@@ -207,12 +203,11 @@ namespace ArrayVariables
                         DisplayName = "VisualBasicReference<String[]>"}}, 
                 Value = new global::System.Activities.InArgument<string[]>(new global::Microsoft.VisualBasic.Activities.VisualBasicValue<string[]>("{FirstName,LastName,Age}")), 
                 DisplayName = "Assign"}, "Assign_1"));
-            global::System.Collections.ObjectModel.Collection<global::System.Activities.Activity> activities_5 = sequence_1.Activities;
             // The text is built by indexing NameAge(0) to NameAge(2), so it depends on the
             // three-element order set in the Assign above. For "Ann", "Lee" and "30" the file gets
             // "Ann Lee 30 ", with a trailing space after the age. A shorter array would fail here
             // with an index out of range.
-            activities_5.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.WriteTextFile {
+            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.WriteTextFile {
                 FileName = new global::System.Activities.InArgument<string> {
                     EvaluationOrder = -1, 
                     Expression = new global::System.Activities.Expressions.Literal<string> {

@@ -99,30 +99,30 @@ namespace ArrayVariables
         /// </summary>
         private global::System.Activities.Activity GetImplementation()
         {
-            global::System.Activities.Variable<string> var_FirstName_0 = new global::System.Activities.Variable<string> {
+            global::System.Activities.Variable<string> firstName = new global::System.Activities.Variable<string> {
                 Name = "FirstName", 
                 Modifiers = global::System.Activities.VariableModifiers.None};
-            global::System.Activities.Variable<string> var_LastName_1 = new global::System.Activities.Variable<string> {
+            global::System.Activities.Variable<string> lastName = new global::System.Activities.Variable<string> {
                 Name = "LastName", 
                 Modifiers = global::System.Activities.VariableModifiers.None};
             // Age is kept as text. Nothing converts or checks it, so any typed value is written as
             // entered.
-            global::System.Activities.Variable<string> var_Age_2 = new global::System.Activities.Variable<string> {
+            global::System.Activities.Variable<string> age = new global::System.Activities.Variable<string> {
                 Name = "Age", 
                 Modifiers = global::System.Activities.VariableModifiers.None};
             // Filled only by the Assign step. It stays unset while the dialogs run.
-            global::System.Activities.Variable<string[]> var_NameAge_3 = new global::System.Activities.Variable<string[]> {
+            global::System.Activities.Variable<string[]> nameAge = new global::System.Activities.Variable<string[]> {
                 Name = "NameAge", 
                 Modifiers = global::System.Activities.VariableModifiers.None};
-            global::System.Activities.Statements.Sequence sequence_1 = new global::System.Activities.Statements.Sequence {
+            global::System.Activities.Statements.Sequence sequence = new global::System.Activities.Statements.Sequence {
                 Variables = {
-                        var_FirstName_0,
-                        var_LastName_1,
-                        var_Age_2,
-                        var_NameAge_3}};
+                        firstName,
+                        lastName,
+                        age,
+                        nameAge}};
             // The dialog's answer is written to FirstName through the Result reference. Label is
             // the prompt text and Title is the window caption.
-            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
+            sequence.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
                 Options = null, 
                 DisplayName = "Input dialog", 
                 Label = new global::System.Activities.InArgument<string> {
@@ -145,7 +145,7 @@ namespace ArrayVariables
                         DisplayName = "VisualBasicReference<String>"}}, 
                 IsPassword = false, 
                 OptionsString = null}, "InputDialog_1"));
-            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
+            sequence.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
                 Options = null, 
                 DisplayName = "Input dialog", 
                 Label = new global::System.Activities.InArgument<string> {
@@ -168,7 +168,7 @@ namespace ArrayVariables
                         DisplayName = "VisualBasicReference<String>"}}, 
                 IsPassword = false, 
                 OptionsString = null}, "InputDialog_2"));
-            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
+            sequence.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.InputDialog {
                 Options = null, 
                 DisplayName = "Input dialog", 
                 Label = new global::System.Activities.InArgument<string> {
@@ -194,7 +194,7 @@ namespace ArrayVariables
             // Builds the array with a VisualBasic array literal in the fixed order first name,
             // last name, age. It runs after all three dialogs, so it captures their answers.
             // Reordering the elements changes the written line.
-            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::System.Activities.Statements.Assign {
+            sequence.Activities.Add((global::System.Activities.Activity)Init(new global::System.Activities.Statements.Assign {
                 To = new global::System.Activities.OutArgument<string[]> {
                     EvaluationOrder = -1, 
                     Expression = new global::Microsoft.VisualBasic.Activities.VisualBasicReference<string[]> {
@@ -207,7 +207,7 @@ namespace ArrayVariables
             // three-element order set in the Assign above. For "Ann", "Lee" and "30" the file gets
             // "Ann Lee 30 ", with a trailing space after the age. A shorter array would fail here
             // with an index out of range.
-            sequence_1.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.WriteTextFile {
+            sequence.Activities.Add((global::System.Activities.Activity)Init(new global::UiPath.Core.Activities.WriteTextFile {
                 FileName = new global::System.Activities.InArgument<string> {
                     EvaluationOrder = -1, 
                     Expression = new global::System.Activities.Expressions.Literal<string> {
@@ -221,10 +221,10 @@ namespace ArrayVariables
                 File = null, 
                 Encoding = null, 
                 ContinueOnError = null}, "WriteTextFile_3"));
-            sequence_1.DisplayName = "Main";
+            sequence.DisplayName = "Main";
             // The Sequence is registered last, after all its children have been registered through
             // Init.
-            return (global::System.Activities.Activity)Init(sequence_1, "Sequence_1");
+            return (global::System.Activities.Activity)Init(sequence, "Sequence_1");
         }
         /// <summary>
         /// Maps each activity object to the id string it was built with, such as "InputDialog_1" or

@@ -21,10 +21,8 @@ namespace ArrayVariables.Expressions
                 typeof(string),
                 typeof(string),
                 typeof(string[])};
-        private readonly global::System.Activities.Activity rootActivity;
         public ArrayVariables_Expressions(global::System.Activities.Activity rootActivity)
         {
-            this.rootActivity = rootActivity;
         }
         /// <summary>
         /// True only for a held text with its own isReference, and only when the variables in

@@ -151,7 +151,7 @@ namespace System.Activities
         /// </summary>
         public static void Invoke(Activity workflow)
         {
-            workflow.Execute(new ActivityContext((global::System.Activities.Expressions.ICompiledExpressionRoot)null));
+            workflow.Execute(new ActivityContext(null));
         }
     }
 }
